@@ -26,9 +26,7 @@ public class FreezePoweupL5 : MonoBehaviour
         {
             // Apply buoyancy boost to the big ball
             BoostBuoyancy(collision.gameObject);
-            // The coroutine runs on this object, and the object is turned off right after, which
-            // stops the coroutine, so the text stays on.
-            StartCoroutine(ShowBoostText(1f, 2f));
+            BoostManager.Instance.StartCoroutine(ShowBoostText(1f, 2f));
             Debug.Log("Boost collected by BigBalls");
 
             //hide the boost when the big balls have collided w it

@@ -61,7 +61,7 @@ public class Obstacles : MonoBehaviour
                 rb.velocity = Vector2.zero; // Stop ball's movement
                 rb.angularVelocity = 0f; // Stop any rotational movement
                 // Disable the Buoyancy force script
-                BuoyancyForceL2 buoyancyScript = collision.GetComponent<BuoyancyForceL2>();
+                BuoyancyForceL4 buoyancyScript = collision.GetComponent<BuoyancyForceL4>();
                 if (buoyancyScript != null)
                 {
                     buoyancyScript.enabled = false;
