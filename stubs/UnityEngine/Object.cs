@@ -23,7 +23,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
 
-        public static T FindObjectOfType<T>() where T : Object => Host.Active().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => Host.Components<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
