@@ -39,6 +39,9 @@ public static class Commands
             case ("show", 1):
                 Show(output);
                 break;
+            case ("where", 2):
+                Where(words[1], output);
+                break;
             default:
                 output.WriteLine("unknown command: " + line.Trim());
                 break;
@@ -70,6 +73,14 @@ public static class Commands
             return;
         }
         output.WriteLine("no public method " + methodName + " on " + objectName);
+    }
+
+    static void Where(string objectName, TextWriter output)
+    {
+        var named = Host.Objects.Where(g => g.name == objectName).ToList();
+        if (named.Count == 0) output.WriteLine("no object named " + objectName);
+        foreach (var g in named)
+            output.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} at ({1:0.00}, {2:0.00}){3}", g.name, g.transform.position.x, g.transform.position.y, g.activeSelf ? "" : " (hidden)"));
     }
 
     static void Show(TextWriter output)
