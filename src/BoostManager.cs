@@ -6,8 +6,7 @@ using System.Collections;
 public class BoostManager : MonoBehaviour
 {
     /// <summary>
-    /// Only the first instance is stored and kept across scene loads; any later copy keeps running
-    /// but is never stored here.
+    /// The manager of the loaded scene; it goes with its scene, and the next scene's manager is stored.
     /// </summary>
     public static BoostManager Instance { get; private set; }
 
@@ -20,8 +19,6 @@ public class BoostManager : MonoBehaviour
         if (Instance == null)
         {
             Instance = this;
-            // Make the instance persistent across scenes
-            DontDestroyOnLoad(gameObject);
         }
     }
 

@@ -73,6 +73,7 @@ public class Level5Tests
     public void ABoostSpeedsTheBallShowsItsTextAndComesBackWithACopy()
     {
         Play.Start(5);
+        Play.Run("click SceneChanger RestartGame");
         var body = Play.Body("BigBall1");
         var speeds = new System.Collections.Generic.List<float>();
         Play.Run("press Space");

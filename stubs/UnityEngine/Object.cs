@@ -21,15 +21,12 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Host.Destroy((GameObject)obj);
 
-        public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
-
         public static T FindObjectOfType<T>() where T : Object => Host.Components<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool kept;
         public string name;
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
