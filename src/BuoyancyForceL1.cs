@@ -24,7 +24,7 @@ public class BuoyancyForceL1 : MonoBehaviour
         // Start reads gravityScale once, so changing it at runtime has no effect here.
         gravity = Mathf.Abs(Physics2D.gravity.y) * gravityScale;
     }
-    public void Update()
+    public void FixedUpdate()
     {
         if (applyBuoyancy)
         {
@@ -44,8 +44,7 @@ public class BuoyancyForceL1 : MonoBehaviour
         applyBuoyancy = false;
     }
     /// <summary>
-    /// Runs every rendered frame, not in fixed steps, so the total push per second depends on the
-    /// frame rate.
+    /// Runs every physics step, so the total push per second does not depend on the frame rate.
     /// </summary>
     public void ApplyBuoyancyForce()
     {

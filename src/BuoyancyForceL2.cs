@@ -25,7 +25,7 @@ public class BuoyancyForceL2 : MonoBehaviour
         gravity = Mathf.Abs(Physics2D.gravity.y) * gravityScale;
     }
 
-    public void Update()
+    public void FixedUpdate()
     {
         if (applyBuoyancy)
         {
@@ -47,7 +47,7 @@ public class BuoyancyForceL2 : MonoBehaviour
 
 
     /// <summary>
-    /// Runs per frame, so the push depends on the frame rate.
+    /// Runs per physics step, so the push does not depend on the frame rate.
     /// </summary>
     public void ApplyBuoyancyForce()
     {

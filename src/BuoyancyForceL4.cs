@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A level 4 buoyancy that repeats every frame while enabled, scaled by a multiplier and followed
+/// A level 4 buoyancy that repeats every physics step while enabled, scaled by a multiplier and followed
 /// by a speed cap.
 /// </summary>
 public class BuoyancyForceL4 : MonoBehaviour
@@ -22,9 +22,9 @@ public class BuoyancyForceL4 : MonoBehaviour
         rbForce = GetComponent<Rigidbody2D>();
         gravity = Mathf.Abs(Physics2D.gravity.y) * gravityScale;
     }
-    public void Update()
+    public void FixedUpdate()
     {
-        // Runs in Update, so the force is frame-rate dependent while the key is held.
+        // Runs in FixedUpdate, so the force does not depend on the frame rate while the key is held.
         if(applyBuoyancy)
         {
            ApplyBuoyancyForce();

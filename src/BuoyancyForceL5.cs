@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Adds lift of (fluidDensity - objectDensity) * |g| * area * multiplier every frame while buoyancy
+/// Adds lift of (fluidDensity - objectDensity) * |g| * area * multiplier every physics step while buoyancy
 /// is on.
 /// </summary>
 public class BuoyancyForceL5 : MonoBehaviour
@@ -25,7 +25,7 @@ public class BuoyancyForceL5 : MonoBehaviour
         // This value is set but not used in the force calculation below.
         gravity = Mathf.Abs(Physics2D.gravity.y) * gravityScale;
     }
-    private void Update()
+    private void FixedUpdate()
     {
         if (applyBuoyancy)
         {

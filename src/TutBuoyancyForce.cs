@@ -28,7 +28,7 @@ public class TutBuoyancyForce : MonoBehaviour
 
     }
 
-    public void Update()
+    public void FixedUpdate()
     {
         if (applyBuoyancy)
         {

@@ -25,8 +25,8 @@ namespace UnityEngine
         public Vector3 velocity;
         public float mass = 1f;
 
-        // ForceMode.Force: the push of one 0.02 s physics step.
-        public void AddForce(Vector3 force, ForceMode mode) => velocity += force / mass * 0.02f;
+        // ForceMode.Force: the push of one physics step.
+        public void AddForce(Vector3 force, ForceMode mode) => velocity += force / mass * Host.FixedStep;
     }
 
     public class Collider2D : Behaviour
