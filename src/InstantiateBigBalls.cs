@@ -140,8 +140,8 @@ public class InstantiateBigBalls : MonoBehaviour
             }
             else
             {
-                // This branch runs only when the component is null.
-                buoyancyScript.StopApplyingBuoyancy();
+                // A ball without the script has no buoyancy to stop, and the other balls go on.
+                buoyancyScript?.StopApplyingBuoyancy();
             }
 
 

@@ -10,6 +10,7 @@ public class Level1Tests
         Play.Start(2);
         Play.Run("wait 1.1");
         Assert.Equal(3, GameObject.FindGameObjectsWithTag("SmallBalls").Count(g => g.name.EndsWith("(Clone)")));
+        new GameObject("Pebble").tag = "SmallBalls"; // tagged, with no buoyancy: the key press passes it over
         Play.Run("press Space\nwait 1.5");
         Assert.Equal("Small Balls Altitude : 30/100m", Play.Text("AltitudeText"));
         Assert.Equal("Small Balls Score : 12", Play.Text("ScoreText"));

@@ -10,6 +10,7 @@ public class Level2Tests
         Assert.Equal("Big Balls Counter : 30", Play.Text("CounterText"));
         Play.Run("wait 1.1");
         Assert.Equal("Big Balls Counter : 27", Play.Text("CounterText"));
+        new GameObject("Pebble").tag = "BigBalls"; // tagged, with no buoyancy: the key press passes it over
         Assert.True(Play.Pump(() => Play.Shown("WinPanel")));
         Assert.Equal("Big  Balls Altitude : 150/150m", Play.Text("AltitudeText"));
         Assert.Equal("Big Balls Score : 30", Play.Text("ScoreText"));
