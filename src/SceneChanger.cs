@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using System;
 /// <summary>
-/// Scene loads and pause control for UI buttons. Build index 0 is the home screen and 2 is the
-/// rules page.
+/// Scene loads and pause control for UI buttons. Build index 0 is the home screen and 1, the
+/// tutorial, is the rules page.
 /// </summary>
 public class SceneChanger : MonoBehaviour
 {
@@ -11,7 +11,7 @@ public class SceneChanger : MonoBehaviour
    //function that changes the scene to rule page 
    public void RulesScene()
    {
-        SceneManager.LoadScene(2);
+        SceneManager.LoadScene(1);
    }
    //backfrom help page
    public void BacktoHomeScreen()

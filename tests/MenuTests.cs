@@ -26,7 +26,7 @@ public class MenuTests
         Assert.Equal(6, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(1f, Time.timeScale);
         Play.Run("click Menu RulesScene");
-        Assert.Equal("Level1", SceneManager.GetActiveScene().name);
+        Assert.Equal("Tutorial", SceneManager.GetActiveScene().name);
         Play.Run("click SceneChanger BacktoHomeScreen");
         Assert.Equal("Home", SceneManager.GetActiveScene().name);
     }
