@@ -32,10 +32,10 @@ public class AltitudeBars : MonoBehaviour
     {
       
       Debug.Log("i am workinggggg in Level 1 ");
-      winSound.GetComponent<AudioSource>();
 
       if (winSound != null)
         {
+            winSound.GetComponent<AudioSource>();
             Debug.Log("win sound is assigned in level 1");
         }
 

@@ -32,10 +32,10 @@ public class AltitudeBarsL2 : MonoBehaviour
     public void Start()
     {
 
-        winSound.GetComponent<AudioSource>();
 
         if (winSound != null)
         {
+            winSound.GetComponent<AudioSource>();
             Debug.Log("win sound is aassigneddd");
         }
 

@@ -22,9 +22,9 @@ public class AltitudeBarsL4 : MonoBehaviour
     public void Start()
     {
         // This result is discarded. winSound is the reference set in the inspector.
-        winSound.GetComponent<AudioSource>();
         if(winSound != null)
         {
+            winSound.GetComponent<AudioSource>();
             Debug.Log("win sound is aassigneddd");
         }
         Debug.Log("i am workinggggg in Level  4 babyyyyy");

@@ -30,9 +30,9 @@ public class AltitudeBarsL5 : MonoBehaviour
     public void Start()
     {
         //audioSounds
-        winSound.GetComponent<AudioSource>();
         if (winSound != null)
         {
+            winSound.GetComponent<AudioSource>();
             Debug.Log("win sound is aassigneddd");
         }
 

@@ -32,9 +32,9 @@ public class ForceApplication : MonoBehaviour
     public void Awake()
     {
        // This call's result is discarded, and forceSound keeps the value set in the inspector.
-       forceSound.GetComponent<AudioSource>();
         if(forceSound != null)
         {
+            forceSound.GetComponent<AudioSource>();
             Debug.Log("audio source assigned for level 3");
         }
 
@@ -85,7 +85,10 @@ public class ForceApplication : MonoBehaviour
         {
             ResetVariables(); 
             // Releasing the key stops only the sound. The particles are not stopped here.
-            forceSound.Stop();
+            if (forceSound != null)
+            {
+                forceSound.Stop();
+            }
             
         }
        

@@ -33,10 +33,10 @@ public class ForceApplicationL1 : MonoBehaviour
 
     public void Awake()
     {
-        forceSound.GetComponent<AudioSource>();
 
         if (forceSound != null)
         {
+            forceSound.GetComponent<AudioSource>();
             Debug.Log("audio source assigned and is workinggg");
         }
     }
@@ -95,7 +95,10 @@ public class ForceApplicationL1 : MonoBehaviour
                 script.StopApplyingBuoyancy();
             }
 
-            forceSound.Stop();
+            if (forceSound != null)
+            {
+                forceSound.Stop();
+            }
         }
 
     }

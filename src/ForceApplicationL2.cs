@@ -31,10 +31,10 @@ public class ForceApplicationL2 : MonoBehaviour
 
     public void Awake()
     {
-        forceSound.GetComponent<AudioSource>();
 
         if (forceSound != null)
         {
+            forceSound.GetComponent<AudioSource>();
             Debug.Log("the audio source exists for L2");
         }
     }
@@ -93,7 +93,10 @@ public class ForceApplicationL2 : MonoBehaviour
                 script.StopApplyingBuoyancy();
             }
 
-            forceSound.Stop();
+            if (forceSound != null)
+            {
+                forceSound.Stop();
+            }
         }
 
 

@@ -30,9 +30,9 @@ public class ForceApplicationL4 : MonoBehaviour
     public void Awake()
     {
        // This result is discarded. forceSound is the reference set in the inspector.
-       forceSound.GetComponent<AudioSource>();
         if(forceSound != null)
         {
+            forceSound.GetComponent<AudioSource>();
             Debug.Log("the audio source exists for Level 4(level 3 ) broskieeeeeee");
         }
 
@@ -88,7 +88,10 @@ public class ForceApplicationL4 : MonoBehaviour
             }
            
             // Only the sound is stopped. Particles keep playing until they finish.
-            forceSound.Stop();
+            if (forceSound != null)
+            {
+                forceSound.Stop();
+            }
         }
        
    }

@@ -29,11 +29,11 @@ public class ForceApplicationL5 : MonoBehaviour
     public void Awake()
     {
         // Assuming the AudioSource component is attached to the same GameObject as the script
-        forceSound.GetComponent<AudioSource>();
 
         // Check if the AudioSource component is attached
         if (forceSound != null)
         {
+            forceSound.GetComponent<AudioSource>();
             Debug.Log("the audio source exists for Level 5");
         }
     }
@@ -93,7 +93,10 @@ public class ForceApplicationL5 : MonoBehaviour
             {
                 buoyancyForce.StopApplyingBuoyancy(); // Stop applying buoyancy
             }
-            forceSound.Stop(); //stop the audio source 
+            if (forceSound != null)
+            {
+                forceSound.Stop(); //stop the audio source
+            }
         }
     }
 

@@ -29,9 +29,9 @@ public class InstantiateBallsL4 : MonoBehaviour
         UpdateCounterText();
 
         //fail sounds
-        failSound.GetComponent<AudioSource>();
         if (failSound != null)
         {
+            failSound.GetComponent<AudioSource>();
             Debug.Log("fail spund has been assigned in level  4444");
         }
     }

@@ -33,10 +33,10 @@ public class InstantiateBigBalls : MonoBehaviour
         // The counter shows the value from the inspector before the first spawn.
         UpdateCounterText();
 
-        failSound.GetComponent<AudioSource>();
 
         if (failSound != null)
         {
+            failSound.GetComponent<AudioSource>();
             Debug.Log("fail spund has been assigned in level 2");
         }
 

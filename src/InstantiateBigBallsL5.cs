@@ -29,9 +29,9 @@ public class InstantiateBigBallsL5 : MonoBehaviour
         UpdateCounterText();
 
         //fail sounds
-        failSound.GetComponent<AudioSource>();
         if (failSound != null)
         {
+            failSound.GetComponent<AudioSource>();
             Debug.Log("fail sound has been assigned in level  555");
         }
     }

@@ -26,9 +26,11 @@ public class TutForceApplication : MonoBehaviour
     /// </summary>
     public void Awake()
     {
-        forceSound.GetComponent<AudioSource>();
         if (forceSound != null)
+        {
+            forceSound.GetComponent<AudioSource>();
             Debug.Log("audio source assigned");
+        }
     }
     public void Start()
     {
@@ -71,7 +73,10 @@ public class TutForceApplication : MonoBehaviour
             {
                 buoyancyScript.StopApplyingBuoyancy();
             }
-            forceSound.Stop();
+            if (forceSound != null)
+            {
+                forceSound.Stop();
+            }
         }
 
     }

@@ -20,9 +20,11 @@ public class TutorialAltitudeBar : MonoBehaviour
     public void Start()
     {
         Debug.Log("i am workinggggg in the Tut level");
-        winSound.GetComponent<AudioSource>();
         if (winSound != null)
+        {
+            winSound.GetComponent<AudioSource>();
             Debug.Log("win sound is correclty assigned ,ayy ayy");
+        }
     }
     public void OnTriggerEnter2D(Collider2D collision)
     {
