@@ -83,6 +83,7 @@ public class ForceApplication : MonoBehaviour
         }
         if(Input.GetKeyUp(forceKey))
         {
+            ApplyForce();
             ResetVariables(); 
             // Releasing the key stops only the sound. The particles are not stopped here.
             if (forceSound != null)
@@ -100,8 +101,8 @@ public class ForceApplication : MonoBehaviour
         // more and more time we press the space bar , the more force gets calculated based on the maxwidth , max duration, and then lerped linearly to apply that force upwards
         float normalizedPressDuration = Mathf.Clamp01(currentPressDuration / maxPressDuration);
         float force = Mathf.Lerp(minForce , maxForce, normalizedPressDuration);
-        // This is a ForceMode.Force push along transform.forward, applied in one frame only.
-        rbForce.AddForce(transform.forward * force, ForceMode.Force);
+        // This is a ForceMode.Force push along transform.up, applied at the press and at the release.
+        rbForce.AddForce(transform.up * force, ForceMode.Force);
         Debug.Log("Force is being applied upwards by virtue of pressing the spacebar key");
         //particles on force alapplied
         if(windParticles != null)

@@ -51,8 +51,8 @@ public class ForceApplicationL1 : MonoBehaviour
 
     public void Update()
     {
-        // The force, the sound and the re-scan of tagged balls run once per listed script on the
-        // key press, not once per frame. An empty array skips all three.
+        // The force, the sound and the re-scan of tagged balls run once on the key press, not once
+        // per frame, after the listed scripts are switched on.
         if (Input.GetKeyDown(forceKey))
         {
             isKeyPressed = true;
@@ -62,15 +62,15 @@ public class ForceApplicationL1 : MonoBehaviour
                 script.StartApplyingBuoyancy();
 
                 Debug.Log("The multiplier for the buoyant force is working because the balls are gradually going upwards in level 1");
-
-                // On the first frame currentPressDuration is still 0, so this always uses
-                // minForce.
-                ApplyForce();
-
-                smallballsInstantiation.ApplyBuoyancyToInstantiatedBalls();
-
-                Debug.Log("the buoyancy, momentum and velocity is being applied to the small balls");
             }
+
+            // On the first frame currentPressDuration is still 0, so this uses minForce; the
+            // release pushes with what the hold charged.
+            ApplyForce();
+
+            smallballsInstantiation.ApplyBuoyancyToInstantiatedBalls();
+
+            Debug.Log("the buoyancy, momentum and velocity is being applied to the small balls");
         }
 
         // The duration keeps growing past maxPressDuration, and the bar fill is not clamped.
@@ -88,6 +88,12 @@ public class ForceApplicationL1 : MonoBehaviour
         // ApplyBuoyancyToInstantiatedBalls keep rising.
         if (Input.GetKeyUp(forceKey))
         {
+            // The release pushes with what the hold charged, unless the game is paused (a win, a
+            // retry or the pause button): a push would end the pause, as a press does.
+            if (Time.timeScale > 0f)
+            {
+                ApplyForce();
+            }
             ResetVariables();
 
             foreach (BuoyancyForceL1 script in buoyancyForceScripts)
@@ -114,7 +120,7 @@ public class ForceApplicationL1 : MonoBehaviour
         float forcePercentage = Mathf.Clamp01(currentPressDuration / maxPressDuration);
         float forceMagnitude = Mathf.Lerp(minForce, maxForce, forcePercentage);
 
-        rbForce.AddForce(transform.forward * forceMagnitude, ForceMode.Force);
+        rbForce.AddForce(transform.up * forceMagnitude, ForceMode.Force);
         Debug.Log("Force is being applied to the small balls in level 1 in the upwards direction by virtue of holding down the spacebar key");
 
 

@@ -47,8 +47,8 @@ public class ForceApplicationL2 : MonoBehaviour
 
     public void Update()
     {
-        // The force, the sound and the re-scan run once per entry in buoyancyForceScripts on the
-        // key press, and not at all if it is empty.
+        // The force, the sound and the re-scan run once on the key press, after the entries in
+        // buoyancyForceScripts are switched on.
         if (Input.GetKeyDown(forceKey))
         {
             isKeyPressed = true;
@@ -58,17 +58,15 @@ public class ForceApplicationL2 : MonoBehaviour
                 script.StartApplyingBuoyancy();
 
                 Debug.Log("The multiplier for the buoyant force is working because the balls are gradually going upwards in level 2 as the player presses the space bar");
-
-               
-
-                ApplyForce();
-
-                // This needs InstantiateBigBalls in the scene. If FindObjectOfType returned null,
-                // this call throws.
-                bigBallsInstantiation.ApplyBuoyancyToInstantiatedBalls();
-
-                Debug.Log("the buoyancy is being applied to the big balls as the player is pressing the space bar");
             }
+
+            ApplyForce();
+
+            // This needs InstantiateBigBalls in the scene. If FindObjectOfType returned null,
+            // this call throws.
+            bigBallsInstantiation.ApplyBuoyancyToInstantiatedBalls();
+
+            Debug.Log("the buoyancy is being applied to the big balls as the player is pressing the space bar");
         }
 
         // The duration only grows while the key is held, and it goes past maxPressDuration without
@@ -86,6 +84,7 @@ public class ForceApplicationL2 : MonoBehaviour
         // Releasing the key stops only the listed scripts. Tagged big balls keep rising.
         if (Input.GetKeyUp(forceKey))
         {
+            ApplyForce();
             ResetVariables();
 
             foreach (BuoyancyForceL2 script in buoyancyForceScripts)
@@ -109,13 +108,13 @@ public class ForceApplicationL2 : MonoBehaviour
 
 
 
-        // Called only on the press frame, when the duration is 0, so the magnitude is minForce.
+        // On the press frame the duration is 0, so the magnitude is minForce; on the release frame
+        // it is what the hold charged, as the bar shows.
         float forcePercentage = Mathf.Clamp01(currentPressDuration / maxPressDuration);
         float forceMagnitude = Mathf.Lerp(minForce, maxForce, forcePercentage);
 
-        // ForceMode.Force applies for one physics step, and this is called just once per press, so
-        // the push is tiny.
-        rbForce.AddForce(transform.forward * forceMagnitude, ForceMode.Force);
+        // ForceMode.Force applies for one physics step, once at the press and once at the release.
+        rbForce.AddForce(transform.up * forceMagnitude, ForceMode.Force);
         Debug.Log("As the player is pressing the space bar, the force is current;y being applied to the Big Ballls");
 
 

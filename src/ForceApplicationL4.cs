@@ -52,25 +52,25 @@ public class ForceApplicationL4 : MonoBehaviour
         if(Input.GetKeyDown(forceKey))
         {
             isKeyPressed = true;
-            // Everything inside runs once per listed script. With N scripts, ApplyForce and the
-            // spawner-wide buoyancy run N times per press. With an empty array, none of them run.
+            // The loop switches on the listed scripts; the force and the spawner-wide buoyancy run
+            // once per press after it.
             foreach (var buoyancyForceScript in buoyancyForceScripts)
              {
                  buoyancyForceScript.StartApplyingBuoyancy();
                 Debug.Log("The multiplier for the buoyant force is working because the balls are gradually going upwards in level 4  as the player presses the space bar");
-                 ApplyForce();
-                // The InstantiateBallsL4 method is called with no null check, so a scene without
-                // it fails here.
-                smallBallsInstantiation.ApplyBuoyancyToInstantiatedBalls();
-
-                Debug.Log("the buoyancy is being applied to the small balls in level 4  as the player is pressing the space bar");
              }
+            ApplyForce();
+            // The InstantiateBallsL4 method is called with no null check, so a scene without
+            // it fails here.
+            smallBallsInstantiation.ApplyBuoyancyToInstantiatedBalls();
+
+            Debug.Log("the buoyancy is being applied to the small balls in level 4  as the player is pressing the space bar");
             
         }
         if(isKeyPressed)
         {
-            // Duration only grows while the key is held, and it feeds the bar only. ApplyForce has
-            // already run at key down.
+            // Duration only grows while the key is held. It feeds the bar, and the force that
+            // ApplyForce pushes with at key up.
             currentPressDuration += Time.deltaTime; //for instance if we press the key 
             UpdateBuoyancyBar();
         }
@@ -80,6 +80,7 @@ public class ForceApplicationL4 : MonoBehaviour
         }
         if(Input.GetKeyUp(forceKey))
         {
+            ApplyForce();
             ResetVariables(); 
             //stopping the buoyancy force here by using the for loop
             foreach(var buoyancyForceScript in buoyancyForceScripts)
@@ -102,7 +103,7 @@ public class ForceApplicationL4 : MonoBehaviour
         // more and more time we press the space bar , the more force gets calculated based on the maxwidth , max duration, and then lerped linearly to apply that force upwards
         float normalizedPressDuration = Mathf.Clamp01(currentPressDuration / maxPressDuration);
         float force = Mathf.Lerp(minForce , maxForce, normalizedPressDuration);
-        rbForce.AddForce(transform.forward * force, ForceMode.Force);
+        rbForce.AddForce(transform.up * force, ForceMode.Force);
         Debug.Log("As the player is pressing the space bar, the force is currently being applied to the  small Ballls in level 4 ");
         //particles on force alapplied
         if(forceParticles != null)

@@ -49,8 +49,8 @@ public class ForceApplicationL5 : MonoBehaviour
 
     public void Update()
     {
-        // The force and the spawned-ball buoyancy calls sit inside the loop, so with N scripts
-        // they run N times per press, and with an empty array they never run.
+        // The force and the spawned-ball buoyancy calls come after the loop, so they run once per
+        // press, however many scripts are listed.
         if (Input.GetKeyDown(forceKey))
         {
             isKeyPressed = true; // Set press flag
@@ -60,14 +60,13 @@ public class ForceApplicationL5 : MonoBehaviour
             {
                 buoyancyForce.StartApplyingBuoyancy(); // Start applying buoyancy
                 Debug.Log("The multiplier for the buoyant force is working because the balls are gradually going upwards in level 5 as the player presses the space bar");
-
-              
-                //some methods need to be triggered in order for the other methods to work thus causing a chain reactions
-                ApplyForce(); // Apply force
-                bigBallsInstantiation.ApplyBuoyancyToInstantiatedBalls(); // Apply buoyancy to instantiated balls
-
-                Debug.Log("the buoyancy is being applied to the big balls as the player is pressing the space bar in level fiveeee");
             }
+
+            //some methods need to be triggered in order for the other methods to work thus causing a chain reactions
+            ApplyForce(); // Apply force
+            bigBallsInstantiation.ApplyBuoyancyToInstantiatedBalls(); // Apply buoyancy to instantiated balls
+
+            Debug.Log("the buoyancy is being applied to the big balls as the player is pressing the space bar in level fiveeee");
         }
         // The duration grows only while isKeyPressed is true, and GetKeyUp clears it.
         if (isKeyPressed)
@@ -87,7 +86,8 @@ public class ForceApplicationL5 : MonoBehaviour
 
         if (Input.GetKeyUp(forceKey))
         {
-            //here i am reseting the press settings and stopping the buoyancy on the balls w the foreach
+            //here i am pushing with the charge, reseting the press settings and stopping the buoyancy on the balls w the foreach
+            ApplyForce();
             ResetVariables();
             foreach (BuoyancyForceL5 buoyancyForce in buoyancyForceScripts)
             {
@@ -110,8 +110,8 @@ public class ForceApplicationL5 : MonoBehaviour
         float forceMagnitude = Mathf.Lerp(minForce, maxForce, normalizedPressValue);
 
         // This uses the 3D Rigidbody on this object, not the 2D balls, and it pushes along
-        // transform.forward.
-        rbForce.AddForce(transform.forward * forceMagnitude, ForceMode.Force);
+        // transform.up.
+        rbForce.AddForce(transform.up * forceMagnitude, ForceMode.Force);
         Debug.Log("As the player is pressing the space bar, the force is currently being applied to the Big Ballls in L5");
 
         //if the script detects the presence of particles or audio

@@ -45,12 +45,10 @@ public class TutForceApplication : MonoBehaviour
             isKeyPressed = true;
             foreach (var buoyancyScript in buoyancyForceScripts)
             {
-                // ApplyForce runs once per buoyancy script, so with 3 scripts the force, particles
-                // and sound all start 3 times in one frame.
                 buoyancyScript.StartApplyingBuoyancy();
                Debug.Log("The multiplier for the buoyant force is working because the balls aren't shooting immeditaely now");
-                ApplyForce();
             }
+            ApplyForce();
 
         }
 
@@ -68,6 +66,12 @@ public class TutForceApplication : MonoBehaviour
 
         if (Input.GetKeyUp(forceKey))
         {
+            // The release pushes with what the hold charged, unless the game is paused (a win or the
+            // pause button): a push would end the pause, as a press does.
+            if (Time.timeScale > 0f)
+            {
+                ApplyForce();
+            }
             ResetVariables();
             foreach (var buoyancyScript in buoyancyForceScripts)
             {
@@ -83,11 +87,11 @@ public class TutForceApplication : MonoBehaviour
     public void ApplyForce()
     {
         Time.timeScale = 1;
-        // Called on key down, when currentPressDuration is still 0 after a release, so the force
-        // is minForce.
+        // On key down currentPressDuration is still 0, so the force is minForce; on key up it is
+        // what the hold charged.
         float normalizedPressDuration = Mathf.Clamp01(currentPressDuration / maxPressDuration);
         float force = Mathf.Lerp(minForce, maxForce, normalizedPressDuration);
-        rbForce.AddForce(transform.forward * force, ForceMode.Force);
+        rbForce.AddForce(transform.up * force, ForceMode.Force);
         Debug.Log("Force is being applied to the tutorial balls in the upwards direction by virtue of pressing the spacebar key");
 
         if (forceParticles != null)

@@ -102,7 +102,7 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position;
-        public Vector3 forward => Vector3.forward;
+        public Vector3 up => Vector3.up;
         public void Translate(Vector3 translation, Space relativeTo) => position += translation;
     }
 
