@@ -32,7 +32,6 @@ public class AltitudeBarsL2 : MonoBehaviour
     public void Start()
     {
 
-
         if (winSound != null)
         {
             winSound.GetComponent<AudioSource>();

@@ -33,7 +33,6 @@ public class ForceApplicationL1 : MonoBehaviour
 
     public void Awake()
     {
-
         if (forceSound != null)
         {
             forceSound.GetComponent<AudioSource>();

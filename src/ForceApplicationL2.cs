@@ -31,7 +31,6 @@ public class ForceApplicationL2 : MonoBehaviour
 
     public void Awake()
     {
-
         if (forceSound != null)
         {
             forceSound.GetComponent<AudioSource>();

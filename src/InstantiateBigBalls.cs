@@ -33,7 +33,6 @@ public class InstantiateBigBalls : MonoBehaviour
         // The counter shows the value from the inspector before the first spawn.
         UpdateCounterText();
 
-
         if (failSound != null)
         {
             failSound.GetComponent<AudioSource>();
