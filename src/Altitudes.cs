@@ -10,11 +10,11 @@ public class Altitudes : MonoBehaviour
     /// Each tagged ball entering this trigger adds these amounts to the big-ball totals.
     /// </summary>
     [Header("Increment stuff for Level 3 Big balls")]
-    private const float AltitudeIncrement01 = 10f;
-    private const float  ScoreIncrement02 = 8f;
+    private const float BigBallsAltitudeIncrement = 10f;
+    private const float  BigBallsScoreIncrement = 8f;
     [Header("Increment stuff for Level 3 small balls")]
-    private const float AltitudeIncrementA = 10f;
-    private const float ScoreIncrementB = 6f;
+    private const float SmallBallsAltitudeIncrement = 10f;
+    private const float SmallBallsScoreIncrement = 6f;
     #region SmallBallsVariables
         [SerializeField] int altitudeBarsinTotalB = 20;
         [Header("AltitudeBars Stuff for Level 3 small balls")]
@@ -56,11 +56,11 @@ public class Altitudes : MonoBehaviour
         {
             Debug.Log("Altitude bar has been found: " + collision);
             //accumulating the normal , not updated, altitudes and scores for the small balls
-            altitudeDifferenceA += AltitudeIncrementA;
-            scorePointsDifferenceA += ScoreIncrementB;
+            altitudeDifferenceA += SmallBallsAltitudeIncrement;
+            scorePointsDifferenceA += SmallBallsScoreIncrement;
             //accumulating the normal, not updated altitudes and scores for big balls
-            altitudeDifference += AltitudeIncrement01;
-            scorePointsDifference += ScoreIncrement02;
+            altitudeDifference += BigBallsAltitudeIncrement;
+            scorePointsDifference += BigBallsScoreIncrement;
             // The text is refreshed before the win check, so the winning value is on screen when
             // play stops.
             UpdateAltitudeandScore();
