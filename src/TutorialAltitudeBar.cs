@@ -37,7 +37,7 @@ public class TutorialAltitudeBar : MonoBehaviour
 
             Debug.Log("altitude bar has been found : " + collision);
 
-            altitudeDifference += 5;
+            altitudeDifference += AltitudeIncrement;
             scorePointsDifference += ScoreIncrement;
 
             UpdateAltitudeandScore();
