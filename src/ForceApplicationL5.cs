@@ -136,10 +136,10 @@ public class ForceApplicationL5 : MonoBehaviour
         Current = (int)Mathf.Lerp(Min, Max, currentPressDuration / maxPressDuration);
 
         // Calculate the fill amount based on the current bar value
-        float fillMaximum = Current - Min;
-        float difference = Max - Min;
+        float currentOffset = Current - Min;
+        float maxOffset = Max - Min;
         // With Min equal to Max this is a division by zero and the result is NaN.
-        float fillAmount = fillMaximum / difference;
+        float fillAmount = currentOffset / maxOffset;
 
         // Update the bar's visual representation
         Mask.fillAmount = fillAmount;
