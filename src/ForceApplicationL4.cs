@@ -120,7 +120,7 @@ public class ForceApplicationL4 : MonoBehaviour
     //magnitude 0 to 1
     public void UpdateBuoyancyBar()
     {
-        // For example, Min 0, Max 10, half the max duration gives (int)5 = 5. The int cast means
+        // For example, Min 0, Max 10 and half the max duration give 5. The int cast means
         // the bar moves in whole steps.
         Current = (int)Mathf.Lerp(Min, Max, currentPressDuration / maxPressDuration);
         float currentOffset = Current - Min;

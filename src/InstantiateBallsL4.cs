@@ -53,7 +53,7 @@ public class InstantiateBallsL4 : MonoBehaviour
         while (bigBallsCounter > 0)
         {
             InstantiateBalls(); // This is instantiating one ball
-            bigBallsCounter -= (3); // This is deducting
+            bigBallsCounter -= 3; // This is deducting
             UpdateCounterText(); // Update the UI counter
 
             // The check runs straight after the ball is spawned, so the last ball appears in the
