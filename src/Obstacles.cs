@@ -42,7 +42,7 @@ public class Obstacles : MonoBehaviour
             scorePointsDifference--;
 
             // Update the score based on the score variable.
-            UpdateAltitudeandScore();
+            UpdateScoreUI();
 
             // Activate the current text and start coroutine to deactivate it.
             if (ObstacleText != null)
@@ -96,7 +96,7 @@ public class Obstacles : MonoBehaviour
         Debug.Log("The obstacle text has been deactivated successfully in level 4.");
     }
 
-    private void UpdateAltitudeandScore()
+    private void UpdateScoreUI()
     {
         // Update the UI text with the score.
         if (SmallBallsScoreText != null)

@@ -42,7 +42,7 @@ public class Spikes : MonoBehaviour
             // No cooldown here, so a ball that touches the spikes again right after respawning
             // loses another 4 points.
             scorePointsDifference -= 4;
-            UpdateAltitudeandScore();
+            UpdateScoreUI();
 
             // Activate the image for a random duration
             if (SpikeWarningText != null)
@@ -85,7 +85,7 @@ public class Spikes : MonoBehaviour
         Debug.Log("The spike text warning has been deactivated successfully in level 5.");
     }
 
-    private void UpdateAltitudeandScore()
+    private void UpdateScoreUI()
     {
         if (BigBallsScoreText != null)
         {

@@ -87,7 +87,7 @@ public class SpikesL5 : MonoBehaviour
             // The score drops by 4 per hit, starting from the Inspector value, and can go below
             // zero.
             scorePointsDifference -= 4;
-            UpdateAltitudeandScore();
+            UpdateScoreUI();
 
             // Activate the image for a random duration
             if (SpikeWarningText != null)
@@ -152,7 +152,7 @@ public class SpikesL5 : MonoBehaviour
         Debug.Log("The spike text warning has been deactivated successfully in level 5.");
     }
 
-    private void UpdateAltitudeandScore()
+    private void UpdateScoreUI()
     {
         if (BigBallsScoreText != null)
         {
