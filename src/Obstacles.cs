@@ -50,7 +50,7 @@ public class Obstacles : MonoBehaviour
                 ObstacleText.gameObject.SetActive(true);
                 // Each hit starts its own timer, so a hit during an earlier timer can be hidden
                 // early by that older timer.
-                StartCoroutine(DeactivateImageAfterDelay(1f, 2f));
+                StartCoroutine(DeactivateTextAfterDelay(1f, 2f));
                 Debug.Log("Obstacle text is activated.");
             }
 
@@ -88,7 +88,7 @@ public class Obstacles : MonoBehaviour
     /// <summary>
     /// The delay is picked at random between minDelay and maxDelay, for example 1 to 2 seconds.
     /// </summary>
-    private IEnumerator DeactivateImageAfterDelay(float minDelay, float maxDelay)
+    private IEnumerator DeactivateTextAfterDelay(float minDelay, float maxDelay)
     {
         float waitTime = UnityEngine.Random.Range(minDelay, maxDelay);
         yield return new WaitForSeconds(waitTime);

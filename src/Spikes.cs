@@ -44,11 +44,11 @@ public class Spikes : MonoBehaviour
             scorePointsDifference -= 4;
             UpdateScoreUI();
 
-            // Activate the image for a random duration
+            // Activate the warning text for a random duration
             if (SpikeWarningText != null)
             {
                 SpikeWarningText.gameObject.SetActive(true);
-                StartCoroutine(DeactivateImageAfterDelay(1f, 2f));
+                StartCoroutine(DeactivateTextAfterDelay(1f, 2f));
                 Debug.Log("The warning text works in level 5");
             }
 
@@ -77,7 +77,7 @@ public class Spikes : MonoBehaviour
         }
     }
 
-    private IEnumerator DeactivateImageAfterDelay(float minDelay, float maxDelay)
+    private IEnumerator DeactivateTextAfterDelay(float minDelay, float maxDelay)
     {
         float randomDelay = Random.Range(minDelay, maxDelay);
         yield return new WaitForSeconds(randomDelay);

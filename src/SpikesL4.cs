@@ -68,7 +68,7 @@ public class SpikesL4 : MonoBehaviour
             if (SpikeWarningText != null)
             {
                 SpikeWarningText.gameObject.SetActive(true);
-                StartCoroutine(DeactivateImageAfterDelay(1f, 2f));
+                StartCoroutine(DeactivateTextAfterDelay(1f, 2f));
                 Debug.Log("The warning text works in level 4");
             }
 
@@ -101,7 +101,7 @@ public class SpikesL4 : MonoBehaviour
     /// The text is checked for null again here because it may have been cleared while the timer was
     /// running.
     /// </summary>
-    private IEnumerator DeactivateImageAfterDelay(float minDelay, float maxDelay)
+    private IEnumerator DeactivateTextAfterDelay(float minDelay, float maxDelay)
     {
         float waitTime = UnityEngine.Random.Range(minDelay, maxDelay);
         yield return new WaitForSeconds(waitTime);

@@ -89,13 +89,13 @@ public class SpikesL5 : MonoBehaviour
             scorePointsDifference -= 4;
             UpdateScoreUI();
 
-            // Activate the image for a random duration
+            // Activate the warning text for a random duration
             if (SpikeWarningText != null)
             {
                 SpikeWarningText.gameObject.SetActive(true);
                 // The warning stays on for a random 1 to 2 seconds; a new hit in that time starts
                 // a second timer, and the first timer to end hides it.
-                StartCoroutine(DeactivateImageAfterDelay(1f, 2f));
+                StartCoroutine(DeactivateTextAfterDelay(1f, 2f));
                 Debug.Log("The warning text works in level 5");
             }
 
@@ -144,7 +144,7 @@ public class SpikesL5 : MonoBehaviour
         isRespawning = false;   
     }
 
-    private IEnumerator DeactivateImageAfterDelay(float minDelay, float maxDelay)
+    private IEnumerator DeactivateTextAfterDelay(float minDelay, float maxDelay)
     {
         float randomDelay = Random.Range(minDelay, maxDelay);
         yield return new WaitForSeconds(randomDelay);
